@@ -1,0 +1,68 @@
+using System;
+using System.Windows.Forms;
+using Common.ValueObjects;
+
+namespace Common.Utils
+{
+    public class Delegados
+    {
+        public delegate void CallBackLlamadaActualizacionAutomatica(OpcionesModificarControles opcionesModificarControles, Control control, string textoMostrar, bool visibleActivo);
+        public CallBackLlamadaActualizacionAutomatica callBackLlamadaActualizacionAutomatica;
+        public delegate void LlamadaActualizacionAutomatica();
+        public LlamadaActualizacionAutomatica llamadaActualizacionAutomatica;
+        public IAsyncResult asyncronaActualizacionAutomatica;
+
+        public Delegados()
+        {
+            this.callBackLlamadaActualizacionAutomatica = modificarControles;
+        }
+
+        public void modificarControles(OpcionesModificarControles opcion, Control control, string textoMostrar, bool visibleActivo)
+        {
+            try
+            {
+                switch (opcion)
+                {   
+                    case OpcionesModificarControles.ASIGNAR_TEXTO:
+                        {
+                            if (control.InvokeRequired)
+                            {
+                                control.Invoke(callBackLlamadaActualizacionAutomatica, opcion, control, textoMostrar, visibleActivo);
+                            }
+                            else{
+                                control.Text = textoMostrar;
+                            }                           
+                            break;
+                        }
+                    case OpcionesModificarControles.MOSTRAR_OCULTAR:
+                        {
+                            if (control.InvokeRequired)
+                            {
+                                control.Invoke(callBackLlamadaActualizacionAutomatica, opcion, control, textoMostrar, visibleActivo);
+                            }
+                            else
+                            {
+                                control.Visible = visibleActivo;
+                            }
+                            break;
+                        }
+                    case OpcionesModificarControles.ACTIVAR_DESACTIVAR:
+                        {
+                            if (control.InvokeRequired)
+                            {
+                                control.Invoke(callBackLlamadaActualizacionAutomatica, opcion, control, textoMostrar, visibleActivo);
+                            }
+                            else
+                            {
+                                control.Enabled = visibleActivo;
+                            }
+                            break;
+                        }
+                }
+            }catch(Exception exc)
+            {
+                //Posibles errores al manipular uns control de la ventana principal
+            }
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Runtime.InteropServices;
+
+namespace Common.Utils
+{
+    public static class EscPosImageHelper
+    {
+        public static byte[] GetImageCommand(Bitmap bmp)
+        {
+            // Convert to 1-bit monochrome
+            Bitmap mono = bmp.Clone(new Rectangle(0, 0, bmp.Width, bmp.Height), PixelFormat.Format1bppIndexed);
+
+            int w = mono.Width;
+            int h = mono.Height;
+            int widthBytes = (w + 7) / 8;
+
+            BitmapData data = mono.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.ReadOnly, PixelFormat.Format1bppIndexed);
+
+            byte[] cmd = new byte[8 + widthBytes * h];
+            cmd[0] = 0x1D; cmd[1] = 0x76; cmd[2] = 0x30; cmd[3] = 0x00; // GS v 0 m=0 (normal)
+            cmd[4] = (byte)(widthBytes & 0xFF);
+            cmd[5] = (byte)((widthBytes >> 8) & 0xFF);
+            cmd[6] = (byte)(h & 0xFF);
+            cmd[7] = (byte)((h >> 8) & 0xFF);
+
+            IntPtr ptr = data.Scan0;
+            for (int row = 0; row < h; row++)
+            {
+                Marshal.Copy(IntPtr.Add(ptr, row * data.Stride), cmd, 8 + row * widthBytes, widthBytes);
+            }
+
+            mono.UnlockBits(data);
+            mono.Dispose();
+
+            return cmd;
+        }
+    }
+}
