@@ -10,13 +10,13 @@ namespace Common.Utils
         public static byte[] GetImageCommand(Bitmap bmp)
         {
             // Convert to 1-bit monochrome
-            Bitmap mono = bmp.Clone(new Rectangle(0, 0, bmp.Width, bmp.Height), PixelFormat.Format1bppIndexed);
+            Bitmap mono = bmp.Clone(new Rectangle(0, 0, bmp.Width, bmp.Height), PixelFormat.Format32bppArgb);
 
             int w = mono.Width;
             int h = mono.Height;
             int widthBytes = (w + 7) / 8;
 
-            BitmapData data = mono.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.ReadOnly, PixelFormat.Format1bppIndexed);
+            BitmapData data = mono.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
 
             byte[] cmd = new byte[8 + widthBytes * h];
             cmd[0] = 0x1D; cmd[1] = 0x76; cmd[2] = 0x30; cmd[3] = 0x00; // GS v 0 m=0 (normal)
@@ -28,7 +28,12 @@ namespace Common.Utils
             IntPtr ptr = data.Scan0;
             for (int row = 0; row < h; row++)
             {
-                Marshal.Copy(IntPtr.Add(ptr, row * data.Stride), cmd, 8 + row * widthBytes, widthBytes);
+                for (int x = 0; x < w; x++)
+                {
+                    // In GS v 0 a 1 bit is a printed dot: set it for a dark pixel
+                    if (Color.FromArgb(Marshal.ReadInt32(ptr, row * data.Stride + x * 4)).GetBrightness() < 0.5f)
+                        cmd[8 + row * widthBytes + x / 8] |= (byte)(0x80 >> (x % 8));
+                }
             }
 
             mono.UnlockBits(data);
