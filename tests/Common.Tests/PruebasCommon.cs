@@ -40,6 +40,7 @@ namespace Common.Tests
             Graphics.FromImage(imagen).Clear(Color.White);
             imagen.SetPixel(0, 0, Color.Black);
             imagen.SetPixel(9, 0, Color.Black);
+            imagen.SetPixel(5, 0, Color.FromArgb(0, Color.Black));
             imagen.SetPixel(3, 1, Color.Black);
             imagen.SetPixel(8, 1, Color.Black);
             byte[] esperado = { 0x1D, 0x76, 0x30, 0x00, 0x02, 0x00, 0x02, 0x00, 0x80, 0x40, 0x10, 0x80 };

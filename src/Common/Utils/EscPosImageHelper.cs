@@ -30,8 +30,9 @@ namespace Common.Utils
             {
                 for (int x = 0; x < w; x++)
                 {
-                    // In GS v 0 a 1 bit is a printed dot: set it for a dark pixel
-                    if (Color.FromArgb(Marshal.ReadInt32(ptr, row * data.Stride + x * 4)).GetBrightness() < 0.5f)
+                    // In GS v 0 a 1 bit is a printed dot: set it for a dark pixel that is not transparent (paper)
+                    Color pixel = Color.FromArgb(Marshal.ReadInt32(ptr, row * data.Stride + x * 4));
+                    if (pixel.A >= 128 && pixel.GetBrightness() < 0.5f)
                         cmd[8 + row * widthBytes + x / 8] |= (byte)(0x80 >> (x % 8));
                 }
             }
