@@ -9,14 +9,14 @@ namespace Common.Utils
     {
         public static byte[] GetImageCommand(Bitmap bmp)
         {
-            // Convert to 1-bit monochrome
-            Bitmap mono = bmp.Clone(new Rectangle(0, 0, bmp.Width, bmp.Height), PixelFormat.Format32bppArgb);
+            // Copy as 32bpp ARGB to read each pixel; the loop below turns it into 1-bit dots
+            Bitmap argb = bmp.Clone(new Rectangle(0, 0, bmp.Width, bmp.Height), PixelFormat.Format32bppArgb);
 
-            int w = mono.Width;
-            int h = mono.Height;
+            int w = argb.Width;
+            int h = argb.Height;
             int widthBytes = (w + 7) / 8;
 
-            BitmapData data = mono.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
+            BitmapData data = argb.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.ReadOnly, PixelFormat.Format32bppArgb);
 
             byte[] cmd = new byte[8 + widthBytes * h];
             cmd[0] = 0x1D; cmd[1] = 0x76; cmd[2] = 0x30; cmd[3] = 0x00; // GS v 0 m=0 (normal)
@@ -37,8 +37,8 @@ namespace Common.Utils
                 }
             }
 
-            mono.UnlockBits(data);
-            mono.Dispose();
+            argb.UnlockBits(data);
+            argb.Dispose();
 
             return cmd;
         }
