@@ -59,7 +59,7 @@ namespace Common.Utils
                             break;
                         }
                 }
-            }catch(Exception exc)
+            }catch(Exception)
             {
                 //Posibles errores al manipular uns control de la ventana principal
             }
